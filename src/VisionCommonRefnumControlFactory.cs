@@ -37,16 +37,16 @@ namespace NationalInstruments.VisionCommon
         /// </summary>
         private void ConfigureControl(ICreateControlContext context, UIModel controlModel)
         {
-            var renamablenameControl = (IONameControlModel)controlModel;
+            var nameControl = (IONameControlModel)controlModel;
             // Generic configuration runs first so the vision settings below override its defaults.
             ConfigureGenericNameControl(context, controlModel);
-            renamablenameControl.ShowUserBrowse = true;
-            renamablenameControl.ShowType = false;
+            nameControl.ShowUserBrowse = true;
+            nameControl.ShowType = false;
             // Keeping MinHeight equal to Height, 24, matches the 24x24 large glyph and stops the
             // control shrinking below it.
-            renamablenameControl.Width = 175f;
-            renamablenameControl.Height = 24f;
-            renamablenameControl.MinHeight = 24f;
+            nameControl.Width = 175f;
+            nameControl.Height = 24f;
+            nameControl.MinHeight = 24f;
         }
     }
 }

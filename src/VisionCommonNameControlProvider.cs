@@ -17,9 +17,9 @@ namespace NationalInstruments.VisionCommon
         /// </summary>
         public override IEnumerable<string> SupportedUdrNamespaces
         {
-            // Must equal VisionCommonRefnumInformation.Namespace, which the panel factory
-            // registers, so controls of that refnum reach this provider.
-            get { yield return "VisionCommon"; }
+            // The namespace the panel factory registers, so controls of that refnum reach this
+            // provider.
+            get { yield return VisionCommonRefnumInformation.Namespace; }
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace NationalInstruments.VisionCommon
         /// <param name="selectedResource">Currently selected resource.</param>
         /// <param name="iconSize">Icon size</param>
         /// <param name="target">Name control target</param>
-        /// <returns>Nine&#x2010;grid image for the name control icon.</returns>
+        /// <returns>Nine-grid image for the name control icon.</returns>
         public override NineGridData GetIcon(InstanceDataDictionary instanceData, string selectedResource, NameControlIconSize iconSize, INameControlTarget target)
         {
             // Any size other than Small falls through to the 24x24 glyph, so a new enum value gets
